@@ -1,0 +1,29 @@
+using UnityEngine;
+
+[System.Serializable]
+public class music : MonoBehaviour
+{
+	/// <summary>
+	/// Plays only when "sound" is exactly 1; an unset pref reads 0 and stops.
+	/// </summary>
+	public music() {}
+	public virtual void Start ()
+	{
+		musiconoff();
+	}
+	
+	public virtual void Update ()
+	{
+
+	}
+	
+	public virtual void musiconoff ()
+	{
+		if(PlayerPrefs.GetInt("sound")==1)
+		{
+			audio.Play();
+		}else {
+			audio.Stop();
+		}
+	}
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+
+[System.Serializable]
+public class splash : MonoBehaviour
+{
+	public splash() {}
+	/// <summary>
+	/// Loads the main menu immediately on its first Start, with no delay.
+	/// </summary>
+	public virtual void Start ()
+	{
+		Application.LoadLevel("mainmenu");
+	}
+	
+	
+	public virtual void Update ()
+	{
+	
+	}
+}
