@@ -25,7 +25,7 @@ public class MainMenuScript : MonoBehaviour {
 		ZIGZAG,
 		HUNTING
 	};
-	Status btn;
+	public global::Status btn;
 	
 	/// <summary>
 	/// Static, so every menu button shares it: after one button starts a load or opens help, mouse
@@ -88,7 +88,7 @@ public class MainMenuScript : MonoBehaviour {
 		}
 
 		
-		if (btn == Status.Rating && Input.GetKeyDown (KeyCode.Escape)) {
+		if (btn == global::Status.Rating && Input.GetKeyDown (KeyCode.Escape)) {
 						Application.LoadLevel ("Quit");	
 		}
 		
@@ -133,7 +133,7 @@ public class MainMenuScript : MonoBehaviour {
 		btn_animtions ();
 		
 		switch (btn) {
-		case Status.Quick_Match:
+		case global::Status.Quick_Match:
 			
 			PlayerPrefs.SetInt ("is_Quickmatch", 1);
 			is_btn_press = true;
@@ -142,7 +142,7 @@ public class MainMenuScript : MonoBehaviour {
 			Application.LoadLevel ("Quickplay");
 			break;
 
-		case Status.Play_quick_match:
+		case global::Status.Play_quick_match:
 
 			is_btn_press = true;
 			Loaing_window.SetActive (true);
@@ -152,7 +152,7 @@ public class MainMenuScript : MonoBehaviour {
 
 			break;
 
-		case Status.Play_tounament:
+		case global::Status.Play_tounament:
 
 			is_btn_press = true;
 			PlayerPrefs.SetInt ("is_match_start", 1);
@@ -168,7 +168,7 @@ public class MainMenuScript : MonoBehaviour {
 
 			break;
 				
-		case Status.Tournament:
+		case global::Status.Tournament:
 			
 			is_btn_press = true;
 			
@@ -191,13 +191,13 @@ public class MainMenuScript : MonoBehaviour {
 				
 				
 				
-		case Status.Back:
+		case global::Status.Back:
 				Loaing_window.SetActive (true);
 				Application.LoadLevel ("mainmenu");
 
 			break;
 				
-		case Status.New_tounament:
+		case global::Status.New_tounament:
 				
 				
 			is_btn_press = true;
@@ -208,7 +208,7 @@ public class MainMenuScript : MonoBehaviour {
 				
 				
 			break;
-		case Status.Setting:
+		case global::Status.Setting:
 				
 			is_btn_press = true;
 			Loaing_window.SetActive (true);
@@ -216,28 +216,28 @@ public class MainMenuScript : MonoBehaviour {
 			Application.LoadLevel ("setting");
 				
 			break;
-		case Status.Rating:
+		case global::Status.Rating:
 				
 			Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.football.game");
 				
 			break;
-		case Status.MoreGames:
+		case global::Status.MoreGames:
 				
 			Application.OpenURL("https://play.google.com/store/apps/dev?id=DEVELOPER_ID");
 					
 
 			break;
 				
-		case Status.HUNTING:
+		case global::Status.HUNTING:
 				
 			Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.hunting.game");
 			break;
 				
-		case Status.ZIGZAG:
+		case global::Status.ZIGZAG:
 				
 			Application.OpenURL(string.Empty);
 			break;
-		case Status.Helps:
+		case global::Status.Helps:
 				
 			is_btn_press  = true;
 			// No scene change follows, so reset() must run when help closes or mouse clicks stay
@@ -252,7 +252,7 @@ public class MainMenuScript : MonoBehaviour {
 	public void	btn_animtions(){
 		
 		// Every Find path must exist in the hierarchy or Play throws.
-		if (btn == Status.Quick_Match || btn == Status.Tournament || btn == Status.Setting) {
+		if (btn == global::Status.Quick_Match || btn == global::Status.Tournament || btn == global::Status.Setting) {
 
 		GameObject.Find ("mainmenu/abtn_QuickPlay").gameObject.animation.Play ("out_quickplay");
 		
