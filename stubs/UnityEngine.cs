@@ -162,7 +162,7 @@ namespace UnityEngine
 
 		public GameObject gameObject { get { return this; } }
 		public bool activeInHierarchy { get { return activeSelf && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
-		public bool active { get { return activeInHierarchy; } set { Activate (value, false); } }
+		public bool active { set { Activate (value, false); } }
 		public AudioSource audio { get { return GetComponent<AudioSource> (); } }
 		public GUITexture guiTexture { get { return GetComponent<GUITexture> (); } }
 		public Renderer renderer { get { return GetComponent<Renderer> (); } }
