@@ -64,6 +64,8 @@ public static class Host
 					Engine.Touches.Add (new Touch { phase = TouchPhase.Began, position = target.guiTexture.pixelInset.center });
 					Engine.Frame ();
 					Engine.Touches.Add (new Touch { phase = TouchPhase.Ended, position = target.guiTexture.pixelInset.center });
+					if (Application.platform != RuntimePlatform.LinuxPlayer)
+						goto case "click"; // on a handheld, Unity raises the mouse events from touches too
 				}
 				break;
 			case "key":

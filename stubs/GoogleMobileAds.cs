@@ -49,6 +49,11 @@ namespace GoogleMobileAds.Api
 			return loaded;
 		}
 
+		public void Destroy ()
+		{
+			loaded = false;
+		}
+
 		public void Show ()
 		{
 			Engine.Report ("ad " + Kind + " shown");

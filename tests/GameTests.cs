@@ -96,15 +96,21 @@ public class GameTests
 		Assert.Contains ("music theme stops", Do ("level mainmenu"));
 		Assert.Contains ("btn_sound1: sound on", Do ("tap btn_sound1"));
 		Assert.Equal (1, PlayerPrefs.GetInt ("sound"));
+		Do ("platform Android");
+		Assert.Contains ("btn_sound: sound off", Do ("tap btn_sound"));
+		Assert.Contains ("btn_sound1: sound on", Do ("tap btn_sound1"));
 	}
 
 	[Fact]
-	public void Settings_StepAndSave_AndEscapeReturnsOnIPhone ()
+	public void Settings_StepAndSave_AndEscapeReturns ()
 	{
 		Do ("level setting");
 		Assert.Contains ("times: times 1", Do ("click times next"));
 		Assert.Equal (1, PlayerPrefs.GetInt ("times"));
-		Do ("platform IPhonePlayer");
+		Do ("key escape");
+		Assert.Equal ("mainmenu", Application.loadedLevelName);
+		Do ("level setting");
+		Do ("platform Android");
 		Do ("tap mode next");
 		Assert.Equal (1, PlayerPrefs.GetInt ("mode"));
 		Do ("key escape");
@@ -234,6 +240,7 @@ public class GameTests
 		Assert.Contains ("banner: banner 320x50", seen);
 		Assert.Contains ("intertitial: interstitial 300x250", seen);
 		Assert.Contains ("open https://play.google.com/store/apps/details?id=com.example.game", Do ("send inhouse InHouseBannerUrl"));
+		Assert.Contains ("open https://play.google.com/store/apps/details?id=com.example.football.game", Do ("send inhouse InHouseIntertitialUrl"));
 		Host.Start ();
 		seen = Do ("wait 1.2");
 		Assert.Contains ("banner: banner 320x50", seen);

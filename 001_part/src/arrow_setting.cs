@@ -60,7 +60,7 @@ public class arrow_setting : MonoBehaviour
 				// Only the times button handles Escape, so the main menu loads once rather than
 				// once per button.
 				if (btn == _setting.Times) 
-       					if(IsMobile() && Input.GetKeyDown(KeyCode.Escape))
+       					if(Input.GetKeyDown(KeyCode.Escape))
 							Application.LoadLevel("mainmenu");
 			
 	}
@@ -195,9 +195,9 @@ public class arrow_setting : MonoBehaviour
 	}
 	
 	public bool IsMobile ()
-	{  //Check If the current platform is Iphone
+	{  //Check If the current platform is Iphone or Android
 
-	       if (Application.platform == RuntimePlatform.IPhonePlayer)
+	       if (Application.platform == RuntimePlatform.IPhonePlayer || Application.platform == RuntimePlatform.Android)
 				    return true;
 			else
 				   return false;

@@ -75,9 +75,9 @@ static	public string ClickOnButtns=null;
 	}
 	
 		public bool IsMobile ()
-		{  //Check If the current platform is Iphone
+		{  //Check If the current platform is Iphone or Android
 	
-		       if (Application.platform == RuntimePlatform.IPhonePlayer)
+		       if (Application.platform == RuntimePlatform.IPhonePlayer || Application.platform == RuntimePlatform.Android)
 					    return true;
 				else
 					   return false;

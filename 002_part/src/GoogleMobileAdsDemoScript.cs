@@ -47,7 +47,10 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
 	{
 		string adUnitId = "YOUR_BANNER_AD_UNIT_ID";
 
-		// Create a 320x50 banner at the bottom of the screen.
+		// Release the banner of an earlier load of the scene, then create a 320x50 banner at the
+		// bottom of the screen.
+		if (bannerView != null)
+			bannerView.Destroy();
 		bannerView = new BannerView(adUnitId, AdSize.Banner, AdPosition.Bottom);
 
 		// Called when an ad request has successfully loaded.

@@ -28,6 +28,7 @@ public class JsonParsing : MonoBehaviour {
 	public static string str_banner_mkturl;
 	public static string str_interstitial;
 	public static string str_interstitial_imgurl;
+	public static string str_interstitial_mkturl;
 
 	public static Sprite spriteImageBanner;
 	public static Sprite spriteImageIntertitial;

@@ -44,7 +44,7 @@ public class ShowInHouseBanner : MonoBehaviour
 				banner.GetComponent<Image>().GetComponent<RectTransform>().sizeDelta = new Vector2((float)newWidth, (float)newHeight);
 				// The hide delay is str_banner_duration in seconds. float.Parse throws if that
 				// text is not a number.
-				Invoke("HideInHouseBanner", float.Parse(JsonParsing.str_banner_duration));
+				Invoke("HideInHouseBanner", float.Parse(JsonParsing.str_banner_duration, System.Globalization.CultureInfo.InvariantCulture));
 
 				CancelInvoke("ProcessBannerUrl");
 				return;
@@ -88,7 +88,7 @@ public class ShowInHouseBanner : MonoBehaviour
 
 	public void InHouseIntertitialUrl()
 	{
-		Application.OpenURL(JsonParsing.str_interstitial_imgurl);
+		Application.OpenURL(JsonParsing.str_interstitial_mkturl);
 	}
 	public void HideInHouseBanner()
 	{
