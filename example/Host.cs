@@ -10,7 +10,7 @@ using UnityEngine.UI;
 
 public static class Host
 {
-	public static string settings = "002_part/ads/settings.json";
+	public static string settings = "ads/settings.json";
 	static readonly string[] teams = { "Argentina", "Brazil", "England", "France", "Germany", "Italy", "Portugal", "Spain" };
 	static readonly AudioClip click = new AudioClip { name = "click" };
 	static readonly Texture2D normal = Tex ("normal"), selected = Tex ("selected");

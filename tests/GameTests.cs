@@ -15,7 +15,7 @@ public class GameTests
 	public GameTests ()
 	{
 		string dir = System.AppContext.BaseDirectory;
-		while (!Directory.Exists (Path.Combine (dir, "001_part")))
+		while (!Directory.Exists (Path.Combine (dir, "src")))
 			dir = Path.GetDirectoryName (dir);
 		Directory.SetCurrentDirectory (dir);
 		start = Host.Start ().Split ('\n');
