@@ -41,7 +41,7 @@ public class ShowInHouseBanner : MonoBehaviour
 				int newHeight = JsonParsing.spriteImageBanner.texture.height;
 				// The image is shown at its pixel size, e.g. a 320x50 texture gives a 320x50
 				// sizeDelta.
-				banner.GetComponent<Image>().GetComponent<RectTransform>().sizeDelta = new Vector2((float)newWidth, (float)newHeight);
+				banner.GetComponent<Image>().GetComponent<RectTransform>().sizeDelta = new Vector2(newWidth, newHeight);
 				// The hide delay is str_banner_duration in seconds. float.Parse throws if that
 				// text is not a number.
 				Invoke("HideInHouseBanner", float.Parse(JsonParsing.str_banner_duration, System.Globalization.CultureInfo.InvariantCulture));
@@ -66,7 +66,7 @@ public class ShowInHouseBanner : MonoBehaviour
 					intertitial.GetComponent<Image> ().sprite = JsonParsing.spriteImageIntertitial;
 					int newWidth = JsonParsing.spriteImageIntertitial.texture.width;
 					int newHeight = JsonParsing.spriteImageIntertitial.texture.height;
-					intertitial.GetComponent<Image> ().GetComponent<RectTransform> ().sizeDelta = new Vector2 ((float)newWidth, (float)newHeight);
+					intertitial.GetComponent<Image> ().GetComponent<RectTransform> ().sizeDelta = new Vector2 (newWidth, newHeight);
 
 					CancelInvoke ("ProcessIntertitialUrl");
 					counter++;

@@ -59,7 +59,6 @@ public class next_haf : MonoBehaviour
 	/// </summary>
 	public virtual void manage_window() 
 	{
-		bool status = true;
 		if(PlayerPrefs.GetInt("is_Quickmatch")==1)		// quick match
 		{
 			gameover_window.active = true;
@@ -68,7 +67,7 @@ public class next_haf : MonoBehaviour
 		}else {
 			// A win advances stages 0 to 2, for example 2 becomes 3; at 3 or more the tournament
 			// resets.
-			if(is_player_winer == status)
+			if(is_player_winer)
 			{
 				if(PlayerPrefs.GetInt("tounament_status") <= 2)
 				{

@@ -47,7 +47,7 @@ public class pause : MonoBehaviour
 	
 			
 				// Pressing on the button highlights it and plays the sound.
-				if(touch.phase == TouchPhase.Began && guiTexture.HitTest(new Vector3(touch.position.x,touch.position.y)))
+				if(touch.phase == TouchPhase.Began && guiTexture.HitTest(touch.position))
 				{
 					guiTexture.texture = selectr_texture;
 					play_btn_sound();
@@ -57,7 +57,7 @@ public class pause : MonoBehaviour
 				// Any release restores the normal texture, but only a release on the button acts.
 				if(touch.phase == TouchPhase.Ended)
 				{
-					if(guiTexture.HitTest(new Vector3(touch.position.x,touch.position.y)))
+					if(guiTexture.HitTest(touch.position))
 					{
 						ActionUp();
 					}
