@@ -7,9 +7,6 @@ public class download1 : MonoBehaviour
     public GameObject downloadobj;
     private int count;
 
-    public download1() {
-    }
-
     public virtual void Start() {
         count = PlayerPrefs.GetInt("count");
         // Stored count cycles 0,1,2,3,4,5 then back to 0; a missing key reads as 0, so the first
@@ -28,7 +25,5 @@ public class download1 : MonoBehaviour
         downloadobj.active = false;
     }
     public virtual void Update() {
-    }
-    public virtual void Main() {
     }
 }

@@ -3,10 +3,6 @@ using UnityEngine;
 [System.Serializable]
 public class music : MonoBehaviour
 {
-	/// <summary>
-	/// Plays only when "sound" is exactly 1; an unset pref reads 0 and stops.
-	/// </summary>
-	public music() {}
 	public virtual void Start ()
 	{
 		musiconoff();
@@ -17,6 +13,9 @@ public class music : MonoBehaviour
 
 	}
 	
+	/// <summary>
+	/// Plays only when "sound" is exactly 1; an unset pref reads 0 and stops.
+	/// </summary>
 	public virtual void musiconoff ()
 	{
 		if(PlayerPrefs.GetInt("sound")==1)

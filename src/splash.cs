@@ -3,7 +3,6 @@ using UnityEngine;
 [System.Serializable]
 public class splash : MonoBehaviour
 {
-	public splash() {}
 	/// <summary>
 	/// Loads the main menu immediately on its first Start, with no delay.
 	/// </summary>
