@@ -61,11 +61,11 @@ public class Camera_Script : MonoBehaviour {
 						
 				|| GetComponent<InGameState_Script> ().state == InGameState_Script.InGameState.CORNER_DOING) {
 						
-				GameObject targett = GetComponent<InGameState_Script> ().candidateToThrowIn;
+				GameObject taker = GetComponent<InGameState_Script> ().candidateToThrowIn;
 				
 				// With no taker the camera stays put; otherwise it snaps, unsmoothed.
-				if (targett) {
-						transform.position = targett.transform.position - targett.transform.forward * 15.0f + targett.transform.up * 3.0f;
+				if (taker) {
+						transform.position = taker.transform.position - taker.transform.forward * 15.0f + taker.transform.up * 3.0f;
 						
 						transform.LookAt (target);
 				}
