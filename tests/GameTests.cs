@@ -31,7 +31,7 @@ public class GameTests
 		return Engine.Objects.First (g => g.name == name);
 	}
 
-	// Jobs
+	// What the game does
 
 	[Fact]
 	public void Start_LoadsTheMainMenuWithFirstRunDefaults ()
@@ -254,7 +254,7 @@ public class GameTests
 		Assert.Contains ("ad video shown", Do ("level Quickplay"));
 	}
 
-	// Rules the jobs rest on
+	// The rules under it
 
 	[Fact]
 	public void MainMenu_RoutesTournamentsAndOpensPages ()
