@@ -240,7 +240,7 @@ public static class Host
 		string[] names = { "times", "mode", "sound" };
 		for (int i = 0; i < names.Length; i++) {
 			GUITexture shown = Make (names [i]).AddComponent<GUITexture> ();
-			Texture2D[] textures = i == 2 ? onoff : new [] { Tex (names [i] + " 0"), Tex (names [i] + " 1"), Tex (names [i] + " 2") };
+			Texture2D[] textures = (_setting)i == _setting.Speaker ? onoff : new [] { Tex (names [i] + " 0"), Tex (names [i] + " 1"), Tex (names [i] + " 2") };
 			foreach (Key key in new [] { Key.next, Key.back }) {
 				arrow_setting a = Button (names [i] + " " + key).AddComponent<arrow_setting> ();
 				a.btn = (_setting)i;
